@@ -1,0 +1,23 @@
+// Stand-in for TextMeshPro, which no registry serves: the members that the example scripts call.
+using UnityEngine;
+
+namespace TMPro
+{
+    public abstract class TMP_InputValidator
+    {
+        public abstract char Validate(ref string text, ref int pos, char ch);
+    }
+
+    public enum TextAlignmentOptions
+    {
+        Center
+    }
+
+    public class TextMeshPro : Component
+    {
+        public string text = "";
+        public float fontSize;
+        public TextAlignmentOptions alignment;
+        public Color color;
+    }
+}
