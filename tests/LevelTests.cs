@@ -1,0 +1,104 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using static Game;
+
+public class LevelTests
+{
+    [Fact]
+    public void LevelStartsWithACarTheScoreAndTheDates()
+    {
+        Play("level 1", "wait 0.1");
+        Assert.Equal("car-in", CarState);
+        Assert.Equal(10f, gameController.score);
+        Assert.Equal(0.45f, GameObject.Find("scoreboard").transform.localScale.x, 3);
+        Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd"), Text("date"));
+        Assert.Matches(@"^\d{4}  \d\d \d\d$", Text("tech"));
+        Assert.Matches(@"^\d{4}  \d\d \d\d$", Text("insurance"));
+    }
+
+    [Fact]
+    public void DocumentsLockAcceptUntilBackAndShowNewDatesAfterAVerdict()
+    {
+        Play("level 1", "wait 0.6", "click documents");
+        string dates = Text("tech") + Text("insurance");
+        Assert.Equal("10", Text("docs-timer"));
+        Run("click accept");
+        Assert.False(Played("accept-source"));
+
+        Run("wait 0.6", "click back-from-documents", "wait 9.5", "click documents");
+        Assert.Equal("10", Text("docs-timer"));
+        Assert.Equal(dates, Text("tech") + Text("insurance"));
+
+        Run("wait 0.6", "click back-from-documents", "click accept");
+        Assert.True(Played("accept-source"));
+        Run("wait 9.5", "click documents");
+        Assert.Equal("10", Text("docs-timer"));
+        Assert.NotEqual(dates, Text("tech") + Text("insurance"));
+    }
+
+    [Fact]
+    public void VerdictPlaysTheClipScoresAndBringsTheNextCar()
+    {
+        Play("level 1", "wait 0.1");
+        Documents.invalidTech = Documents.invalidInsurance = false;
+        GameObject car = Controller.currentCar;
+        Run("click accept", "click reject");
+        Assert.True(Played("accept-source"));
+        Assert.False(Played("reject-source"));
+
+        Run("wait 1.1");
+        Assert.Equal("car-accept", CarState);
+        Run("wait 3");
+        Assert.Equal(12f, gameController.score);
+        Assert.NotSame(car, Controller.currentCar);
+        Assert.Equal("car-in", CarState);
+        Assert.True(Played("enter-source"));
+
+        Run("click reject");
+        Assert.False(Played("reject-source"));
+        Run("wait 1.2", "click reject", "wait 1.1");
+        Assert.True(Played("reject-source"));
+        Assert.Equal("car-reject", CarState);
+    }
+
+    [Fact]
+    public void CameraTurnsToEachTarget()
+    {
+        Play("level 1", "click documents", "wait 2");
+        Assert.Equal("documents-view", Player.Faces());
+        Run("click back-from-documents", "wait 2");
+        Assert.Equal("lane-view", Player.Faces());
+    }
+
+    [Fact]
+    public void CarLeftOverTwentySecondsHonksAndDrainsTheScore()
+    {
+        Play("level 1", "wait 19.5");
+        Assert.False(Played("horn-source"));
+        Run("wait 0.6");
+        Assert.True(Played("horn-source"));
+        Assert.True(gameController.score <= 0);
+        Assert.Equal("restart-menu", Visible("restart-menu"));
+    }
+
+    [Fact]
+    public void AmbientCarGetsAVerdictAndTheNextOneComes()
+    {
+        Play("level 1");
+        AmbientTraffic traffic = UnityEngine.Object.FindObjectOfType<AmbientTraffic>();
+        GameObject first = traffic.currentAmbientCar;
+        Assert.Equal("a-in", first.GetComponent<Animator>().state);
+        string verdict = null;
+        for (int i = 0; i < 100 && traffic.currentAmbientCar == first; i++)
+        {
+            verdict = first.GetComponent<Animator>().state;
+            Run("wait 0.1");
+        }
+        Assert.Contains(verdict, new[] { "a-accept", "a-reject" });
+        Assert.NotSame(first, traffic.currentAmbientCar);
+        Assert.Equal("a-in", traffic.currentAmbientCar.GetComponent<Animator>().state);
+    }
+}
