@@ -46,6 +46,7 @@ public static class Scenes
     static void Level(int level)
     {
         CameraRotater rotater = Make("Main Camera").AddComponent<CameraRotater>();
+        rotater.gameObject.AddComponent<Xray>();
         rotater.target1 = Make("x-ray-view", null, new Vector3(-10f, 0f, 5f)).transform;
         rotater.target2 = rotater.target4 = Make("lane-view", null, new Vector3(0f, 0f, 10f)).transform;
         rotater.target3 = Make("documents-view", null, new Vector3(10f, 0f, 0f)).transform;
@@ -72,6 +73,17 @@ public static class Scenes
         documentsButton.AddComponent<DocumentsButton>();
         Text("docs-timer", documentsButton);
         Make("back-from-documents").AddComponent<GoBackFromDocuments>();
+        if (level > 1)
+        {
+            GameObject xrayButton = Make("x-ray");
+            xrayButton.AddComponent<XrayButton>();
+            Text("x-ray-timer", xrayButton);
+            Make("back-from-x-ray").AddComponent<GoBackFromXray>();
+            GameObject scale = Make("svarstykles");
+            scale.AddComponent<svarstykles>();
+            Text("text", scale);
+            Text("mass");
+        }
 
         PauseMenu pause = Make("pause").AddComponent<PauseMenu>();
         pause.pauseMenuUI = Menu("pause-menu", pause.gameObject);
@@ -82,9 +94,19 @@ public static class Scenes
         restart.restartMenuUI = Menu("restart-menu", restart.gameObject);
         Button("restart-level", restart.restartMenuUI, restart.LoadFirstLevel);
         Button("restart-quit", restart.restartMenuUI, restart.QuitGame);
-        NextLevel next = Make("next-level").AddComponent<NextLevel>();
-        next.newLevelMenuUI = Menu("next-level-menu", next.gameObject);
-        Button("new-level", next.newLevelMenuUI, next.NewLevel);
+        if (level < 3)
+        {
+            NextLevel next = Make("next-level").AddComponent<NextLevel>();
+            next.newLevelMenuUI = Menu("next-level-menu", next.gameObject);
+            Button("new-level", next.newLevelMenuUI, next.NewLevel);
+        }
+        else
+        {
+            WinMenu win = Make("win").AddComponent<WinMenu>();
+            win.winMenuUI = Menu("win-menu", win.gameObject);
+            Button("play-again", win.winMenuUI, win.LoadFirstLevel);
+            Button("win-quit", win.winMenuUI, win.QuitGame);
+        }
 
         // Each car model has its own spawn point and mass range.
         for (int i = 1; i <= 3; i++)
@@ -101,7 +123,8 @@ public static class Scenes
     }
 
     /// <summary>
-    /// A car prefab: its clips car-accept and car-reject call AcceptCar and RejectCar at their end.
+    /// A car prefab: its clips car-accept and car-reject call AcceptCar and RejectCar at their end;
+    /// "default1" is its x-ray model and "Cubes" holds the five places of contraband, all hidden.
     /// </summary>
     static GameObject Car(string name, int minMass, int maxMass)
     {
@@ -112,6 +135,12 @@ public static class Scenes
         AnnounceAnimation announce = car.AddComponent<AnnounceAnimation>();
         announce.min_mass = minMass;
         announce.max_mass = maxMass;
+        Paint(Make("x-ray", Menu("default1", car)), "x-ray");
+        GameObject cubes = Make("Cubes", car);
+        for (int i = 1; i <= 5; i++)
+        {
+            Paint(Menu("cube-" + i, cubes), "contraband");
+        }
         return Model(car);
     }
 
@@ -147,6 +176,9 @@ public static class Scenes
         return go;
     }
 
+    /// <summary>
+    /// An object that starts hidden, such as a menu.
+    /// </summary>
     static GameObject Menu(string name, GameObject parent)
     {
         GameObject menu = Make(name, parent);

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -34,6 +35,14 @@ public static class Game
     public static CheckingDocuments Documents => GameObject.Find("Buildings").GetComponent<CheckingDocuments>();
     public static AnnounceAnimation Car => Controller.currentCar.GetComponent<AnnounceAnimation>();
     public static string CarState => Controller.currentCar.GetComponent<Animator>().state;
+
+    /// <summary>
+    /// Gives the current car that many units of contraband.
+    /// </summary>
+    public static void Contraband(int units)
+    {
+        typeof(AnnounceAnimation).GetField("contraband", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Car, units);
+    }
 
     public static string Text(string name)
     {

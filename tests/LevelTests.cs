@@ -10,13 +10,16 @@ public class LevelTests
     [Fact]
     public void LevelStartsWithACarTheScoreAndTheDates()
     {
-        Play("level 1", "wait 0.1");
+        foreach (string level in new[] { "level 3", "level 1" })
+        {
+            Play(level, "wait 0.1");
+            Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd"), Text("date"));
+            Assert.Matches(@"^\d{4}  \d\d \d\d$", Text("tech"));
+            Assert.Matches(@"^\d{4}  \d\d \d\d$", Text("insurance"));
+        }
         Assert.Equal("car-in", CarState);
         Assert.Equal(10f, gameController.score);
         Assert.Equal(0.45f, GameObject.Find("scoreboard").transform.localScale.x, 3);
-        Assert.Equal(DateTime.Now.ToString("yyyy/MM/dd"), Text("date"));
-        Assert.Matches(@"^\d{4}  \d\d \d\d$", Text("tech"));
-        Assert.Matches(@"^\d{4}  \d\d \d\d$", Text("insurance"));
     }
 
     [Fact]
@@ -59,7 +62,7 @@ public class LevelTests
 
         Run("click reject");
         Assert.False(Played("reject-source"));
-        Run("wait 1.2", "click reject", "wait 1.1");
+        Run("wait 1.3", "click reject", "wait 1.1");
         Assert.True(Played("reject-source"));
         Assert.Equal("car-reject", CarState);
     }
@@ -67,10 +70,54 @@ public class LevelTests
     [Fact]
     public void CameraTurnsToEachTarget()
     {
-        Play("level 1", "click documents", "wait 2");
+        Play("level 2", "click documents", "wait 2");
         Assert.Equal("documents-view", Player.Faces());
         Run("click back-from-documents", "wait 2");
         Assert.Equal("lane-view", Player.Faces());
+        Run("click x-ray", "wait 2");
+        Assert.Equal("x-ray-view", Player.Faces());
+        Run("click back-from-x-ray", "wait 2");
+        Assert.Equal("lane-view", Player.Faces());
+    }
+
+    [Fact]
+    public void XrayLightsTheContrabandAndShowsTheXrayModelUntilBack()
+    {
+        Play("level 2", "wait 0.6");
+        // No score drain, so that the car can wait out the cooldown.
+        Controller.timeScoreMultipler = 0;
+        Contraband(3);
+        Transform car = Controller.currentCar.transform;
+        Run("click x-ray");
+        Assert.Equal(3, car.Find("Cubes").Cast<Transform>().Count(cube => cube.gameObject.activeSelf));
+        Assert.Equal("30", Text("x-ray-timer"));
+        Run("wait 1.1");
+        Assert.True(car.Find("default").gameObject.activeSelf);
+        Run("wait 0.2");
+        Assert.False(car.Find("default").gameObject.activeSelf);
+        Assert.True(car.Find("default1").gameObject.activeSelf);
+
+        Run("click back-from-x-ray");
+        Assert.True(car.Find("default").gameObject.activeSelf);
+        Assert.False(car.Find("default1").gameObject.activeSelf);
+        Run("wait 28", "click x-ray");
+        Assert.Equal("1", Text("x-ray-timer"));
+        Run("wait 1", "click x-ray");
+        Assert.Equal("30", Text("x-ray-timer"));
+    }
+
+    [Fact]
+    public void ScaleShowsTheRealMassAndTheDocumentsTheDeclaredOne()
+    {
+        Play("level 2", "wait 0.6", "click svarstykles");
+        Assert.Equal("----", Text("text"));
+        Run("wait 2.9");
+        Assert.Equal("----", Text("text"));
+        Run("wait 0.2");
+        Assert.Equal(Car.RealMass().ToString(), Text("text"));
+
+        Run("click documents");
+        Assert.Equal(Car.Mass().ToString(), Text("mass"));
     }
 
     [Fact]

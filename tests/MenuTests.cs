@@ -72,6 +72,25 @@ public class MenuTests
     }
 
     [Fact]
+    public void FiftyOnTheLastLevelWinsAndTheGameStartsAgainOrQuits()
+    {
+        Play("level 3", "wait 0.1");
+        gameController.score = 50;
+        Run("wait 0.1");
+        Assert.Equal("win-menu", Visible("win-menu"));
+        Assert.True(Played("win-source"));
+        Assert.Equal(0f, Time.timeScale);
+        Run("click play-again");
+        Assert.Equal("level 1", Scene);
+        Assert.Equal(1f, Time.timeScale);
+
+        Play("level 3", "wait 0.1");
+        gameController.score = 50;
+        Run("wait 0.1", "click win-quit");
+        Assert.True(quit);
+    }
+
+    [Fact]
     public void ScoreOfZeroLosesAndTheLevelRestartsOrQuits()
     {
         Play("level 1", "wait 0.1");

@@ -7,24 +7,33 @@ using static Game;
 
 public class RuleTests
 {
-    [Fact]
-    public void LevelOneScoresTheDocuments()
+    [Theory]
+    [InlineData("level 1", false, 0, true, 12f)]
+    [InlineData("level 1", true, 0, true, 9f)]
+    [InlineData("level 1", false, 0, false, 8f)]
+    [InlineData("level 1", true, 0, false, 11f)]
+    [InlineData("level 1", false, 3, true, 12f)]
+    [InlineData("level 2", true, 0, true, 12f)]
+    [InlineData("level 2", true, 3, true, 7f)]
+    [InlineData("level 2", false, 3, false, 13f)]
+    [InlineData("level 3", true, 3, true, 6f)]
+    [InlineData("level 3", true, 3, false, 14f)]
+    [InlineData("level 3", false, 3, true, 7f)]
+    public void VerdictIsScoredByTheChecksOfTheLevel(string level, bool invalidDocuments, int contraband, bool accept, float score)
     {
-        Play("level 1", "wait 0.1");
-        foreach ((bool invalid, bool accept, float score) in new[] { (false, true, 12f), (true, true, 9f), (false, false, 8f), (true, false, 11f) })
+        Play(level, "wait 0.1");
+        Documents.invalidTech = Documents.invalidInsurance = invalidDocuments;
+        Contraband(contraband);
+        gameController.score = 10;
+        if (accept)
         {
-            gameController.score = 10;
-            Documents.invalidTech = Documents.invalidInsurance = invalid;
-            if (accept)
-            {
-                Car.AcceptCar();
-            }
-            else
-            {
-                Car.RejectCar();
-            }
-            Assert.Equal(score, gameController.score);
+            Car.AcceptCar();
         }
+        else
+        {
+            Car.RejectCar();
+        }
+        Assert.Equal(score, gameController.score);
     }
 
     [Fact]
