@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -69,6 +70,18 @@ public static class Player
                 }
                 Engine.Press(key);
                 break;
+            case "type":
+                TMP_InputField field = UnityEngine.Object.FindObjectOfType<TMP_InputField>();
+                if (field == null)
+                {
+                    Console.WriteLine("no active input field");
+                    return true;
+                }
+                foreach (char ch in argument)
+                {
+                    Type(field, ch);
+                }
+                break;
             case "wait":
                 int frames = (int)MathF.Round(float.Parse(argument, CultureInfo.InvariantCulture) / Engine.step);
                 for (int i = 0; i < frames; i++)
@@ -82,11 +95,25 @@ public static class Player
             case "quit":
                 return false;
             default:
-                Console.WriteLine("commands: click NAME, key NAME, wait SECONDS, show, quit");
+                Console.WriteLine("commands: click NAME, key NAME, type TEXT, wait SECONDS, show, quit");
                 return true;
         }
         Engine.Frame();
         return true;
+    }
+
+    /// <summary>
+    /// The field's validator edits the text and the caret; a null character back refuses the key.
+    /// </summary>
+    static void Type(TMP_InputField field, char ch)
+    {
+        string text = field.text;
+        int caret = field.caretPosition;
+        if (field.inputValidator.Validate(ref text, ref caret, ch) != (char)0)
+        {
+            field.text = text;
+            field.caretPosition = caret;
+        }
     }
 
     /// <summary>
@@ -117,10 +144,15 @@ public static class Player
         }
         path += go.name;
         List<string> shown = new List<string>();
-        TextMesh text = go.GetComponent<TextMesh>();
-        if (text != null && text.text != "")
+        string text = go.GetComponent<TextMesh>()?.text ?? go.GetComponent<TextMeshPro>()?.text;
+        if (!string.IsNullOrEmpty(text))
         {
-            shown.Add("\"" + text.text + "\"");
+            shown.Add("\"" + text + "\"");
+        }
+        TMP_InputField field = go.GetComponent<TMP_InputField>();
+        if (field != null)
+        {
+            shown.Add("field \"" + field.text + "\"");
         }
         Renderer renderer = go.GetComponent<Renderer>();
         if (renderer?.sharedMaterial != null)

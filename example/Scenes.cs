@@ -2,6 +2,8 @@
 // would wire. Missing art is a blank placeholder: an empty object or a plain material.
 using System;
 using System.Collections.Generic;
+using TMPro;
+using TMPro.Examples;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -13,6 +15,7 @@ public static class Scenes
         SceneManager.Register("level 1", () => Level(1));
         SceneManager.Register("level 2", () => Level(2));
         SceneManager.Register("level 3", () => Level(3));
+        SceneManager.Register("tmp examples", TmpExamples, false);
     }
 
     static void MainMenuScene()
@@ -120,6 +123,18 @@ public static class Scenes
         {
             ambientCar.AddComponent<Animator>();
         }
+    }
+
+    /// <summary>
+    /// TextMeshPro's examples, outside the game's build order.
+    /// </summary>
+    static void TmpExamples()
+    {
+        Make("benchmark").AddComponent<Benchmark03>();
+        Benchmark03 legacy = Make("benchmark-legacy").AddComponent<Benchmark03>();
+        legacy.SpawnType = 1;
+        legacy.TheFont = new Font { material = new Material("font") };
+        Make("phone").AddComponent<TMP_InputField>().inputValidator = new TMP_PhoneNumberValidator();
     }
 
     /// <summary>

@@ -20,4 +20,11 @@ namespace TMPro
         public TextAlignmentOptions alignment;
         public Color color;
     }
+
+    public class TMP_InputField : Component
+    {
+        public string text = "";
+        public int caretPosition;
+        public TMP_InputValidator inputValidator;
+    }
 }
