@@ -171,8 +171,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Takes the prefabs out of the scene into a list whose capacity equals its count, as Unity's
-    /// serializer builds it.
+    /// Takes the prefabs out of the scene into a list.
     /// </summary>
     static List<GameObject> Prefabs(params GameObject[] prefabs)
     {

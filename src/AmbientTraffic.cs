@@ -34,9 +34,7 @@ public class AmbientTraffic : MonoBehaviour
 			Destroy(currentAmbientCar);
 		}
 
-		// Capacity is used as the upper bound, so the list's capacity must equal its count or the
-		// index can run past the filled elements.
-		currentModelID = Random.Range(0, cars.Capacity);
+		currentModelID = Random.Range(0, cars.Count);
 
 		currentAmbientCar = Instantiate(cars[currentModelID], transform.position, Quaternion.identity);
 

@@ -40,7 +40,7 @@ public class PauseMenu : MonoBehaviour
         totalPausedTime = Time.time;
         AudioListener.pause = true;
 
-        if (!pauseBtt)
+        if (pauseBtt)
         {
             GameObject.Find("pause-source").GetComponent<AudioSource>().Play();
         }
@@ -52,9 +52,7 @@ public class PauseMenu : MonoBehaviour
         pauseMenuUI.SetActive(false);
         Time.timeScale = 1f;
         gameIsPaused = false;
-        // Computes start minus now, a negative length, so this addition moves carEntryTime back,
-        // not forward.
-        totalPausedTime -= Time.time;
+        totalPausedTime = Time.time - totalPausedTime;
         GameObject.Find("Buildings").GetComponent<gameController>().carEntryTime += totalPausedTime;
         AudioListener.pause = false;
     }

@@ -29,6 +29,10 @@ public class Xray : MonoBehaviour
     /// </summary>
     private int index;
     /// <summary>
+    /// Машина, для которой записаны индексы
+    /// </summary>
+    private GameObject car;
+    /// <summary>
     /// Метод, включения эффекта рентгена
     /// </summary>
     /// <param name="turnOn">Бул для проверки состояния эффекта</param>
@@ -45,6 +49,12 @@ public class Xray : MonoBehaviour
     private void GeneratingRandomIndexes()
     {
         number = FindObjectOfType<AnnounceAnimation>().Contraband();
+        // A later car draws its own slots; the same car keeps those already shown.
+        if (car != FindObjectOfType<gameController>().currentCar)
+        {
+            car = FindObjectOfType<gameController>().currentCar;
+            index = 0;
+        }
         // Draws until index reaches number, and only five distinct values exist, so number must be
         // at most 5. Example: with number 2, draws of 3, 3 and 1 store 3, reject the repeat, store
         // 1, and stop with index 2.

@@ -60,7 +60,7 @@ public class gameController : MonoBehaviour
         carEntryTime = -1;
         // Spawn points are read from objects named car-1, car-2 and so on; each car prefab index
         // has its own point, and at most 10 fit.
-        for (int i = 1; i <= cars.Capacity; i++)
+        for (int i = 1; i <= cars.Count; i++)
         {
             spawnpoints[i - 1] = GameObject.Find("car-" + i).transform.position;
         }
@@ -109,7 +109,7 @@ public class gameController : MonoBehaviour
             Destroy(currentCar);
 		}
 
-        int id = Random.Range(0, cars.Capacity);
+        int id = Random.Range(0, cars.Count);
         // Spawn point index equals prefab index, so both lists must keep the same order.
         currentCar = Instantiate(cars[id], spawnpoints[id], Quaternion.identity);
         currentCar.gameObject.transform.Rotate(0f,90f,0f);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -45,6 +46,12 @@ public class LevelTests
     public void VerdictPlaysTheClipScoresAndBringsTheNextCar()
     {
         Play("level 1", "wait 0.1");
+        // A list with room to spare brings only the cars that it holds.
+        Controller.cars.Capacity = 10;
+        for (int i = 0; i < 20; i++)
+        {
+            Controller.NextCar(0);
+        }
         Documents.invalidTech = Documents.invalidInsurance = false;
         GameObject car = Controller.currentCar;
         Run("click accept", "click reject");
@@ -103,6 +110,19 @@ public class LevelTests
         Assert.Equal("1", Text("x-ray-timer"));
         Run("wait 1", "click x-ray");
         Assert.Equal("30", Text("x-ray-timer"));
+        Assert.Equal(3, car.Find("Cubes").Cast<Transform>().Count(cube => cube.gameObject.activeSelf));
+
+        // Each later car draws its own places.
+        HashSet<int> places = new HashSet<int>();
+        for (int i = 0; i < 10; i++)
+        {
+            Controller.NextCar(0);
+            Run("click back-from-x-ray", "wait 30");
+            Contraband(1);
+            Run("click x-ray");
+            places.Add(Controller.currentCar.transform.Find("Cubes").Cast<Transform>().ToList().FindIndex(cube => cube.gameObject.activeSelf));
+        }
+        Assert.True(places.Count > 1);
     }
 
     [Fact]
@@ -135,6 +155,8 @@ public class LevelTests
     {
         Play("level 1");
         AmbientTraffic traffic = UnityEngine.Object.FindObjectOfType<AmbientTraffic>();
+        // A list with room to spare brings only the cars that it holds.
+        traffic.cars.Capacity = 10;
         GameObject first = traffic.currentAmbientCar;
         Assert.Equal("a-in", first.GetComponent<Animator>().state);
         string verdict = null;
@@ -146,5 +168,6 @@ public class LevelTests
         Assert.Contains(verdict, new[] { "a-accept", "a-reject" });
         Assert.NotSame(first, traffic.currentAmbientCar);
         Assert.Equal("a-in", traffic.currentAmbientCar.GetComponent<Animator>().state);
+        Run("wait 40");
     }
 }
