@@ -64,8 +64,8 @@ public class AcceptButton : MonoBehaviour
 		darVienasKintamasisReikalingasTikDelToKadObdetixPridirboBugu = false;
 	}
 
-	public void AButton(bool temp)
+	public void AButton(bool available)
 	{
-		isAvailable = temp;
+		isAvailable = available;
 	}
 }

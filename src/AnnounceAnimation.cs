@@ -54,7 +54,7 @@ public class AnnounceAnimation : MonoBehaviour
 
     public void AcceptCar() //Mygtuko "patvirtinti" paspaudimas sukelia šitos funkcijos veikimą
     {
-        int temp = 0;   //Papildoma score reikšmė, galinti būti ir neigiama
+        int addScore = 0;   //Papildoma score reikšmė, galinti būti ir neigiama
 
 		// Level 2 ignores documents and level 1 ignores contraband, so each level scores only the
 		// checks it shows.
@@ -65,13 +65,13 @@ public class AnnounceAnimation : MonoBehaviour
             if (contraband == 0 || level == 1) //tikrinama ar yra kontrabanda
             {
                 // Correct acceptance gives +2; accepting contraband costs one point per unit.
-                temp = 2;
+                addScore = 2;
             }
             else    //pasirinko patvirtinti kai kontrabanda yra
             {
                 if (level != 1)
                 {
-                    temp -= contraband;
+                    addScore -= contraband;
                 }
             }
         }
@@ -80,19 +80,19 @@ public class AnnounceAnimation : MonoBehaviour
             if (level != 2)
             {
                 // Accepting invalid documents costs 1, plus the contraband count from level 2 on.
-                temp--;
+                addScore--;
             }
             if (level != 1) //atemama score jei kontrabandos buvo
             {
-                temp -= contraband;
+                addScore -= contraband;
             }
         }
-        GameObject.Find("Buildings").GetComponent<gameController>().NextCar(temp);//paleidžiama funkcija sekanti automobilį
-                                                                                  //ir paduodam partinio skaičiavimo temp reikšmė
+        GameObject.Find("Buildings").GetComponent<gameController>().NextCar(addScore);//paleidžiama funkcija sekanti automobilį
+                                                                                      //ir paduodam partinio skaičiavimo addScore reikšmė
     }
     public void RejectCar() //Mygtuko "atmesti" paspaudimas sukelia šitos funkcijos veikimą
     {
-        int temp = 0;
+        int addScore = 0;
         bool documentsInvalid = GameObject.Find("Buildings").gameObject.GetComponent<CheckingDocuments>().InvalidTechOrInsurance() == 1;
 
         if ((!(documentsInvalid)) || level == 2)
@@ -102,14 +102,14 @@ public class AnnounceAnimation : MonoBehaviour
                 Debug.Log("enpraleido tvarkingos");
                 // Rejecting a clean car costs 2; correct rejections gain 1 for bad documents and
                 // the contraband count.
-                temp = -2;
+                addScore = -2;
             }
             else
             {
                 Debug.Log("nepraleidai netvarkingos");
                 if (level != 1)
                 {
-                    temp += contraband;
+                    addScore += contraband;
                 }
             }
         }
@@ -118,14 +118,14 @@ public class AnnounceAnimation : MonoBehaviour
             Debug.Log("nepraleidai netvarkingos");
             if (level != 2)
             {
-                temp++;
+                addScore++;
             }
             if (level != 1)
             {
-                temp += contraband;
+                addScore += contraband;
             }
         }
-        GameObject.Find("Buildings").GetComponent<gameController>().NextCar(temp);
+        GameObject.Find("Buildings").GetComponent<gameController>().NextCar(addScore);
     }
 
     public int Mass()

@@ -13,20 +13,20 @@ public class CameraRotater : MonoBehaviour
     Transform Targ1, Targ2;
 
     /// <summary>
-    /// whichOne 0 turns towards the first target of a pair and 1 towards the second; temp picks
+    /// whichOne 0 turns towards the first target of a pair and 1 towards the second; pair picks
     /// pair 1-2 or pair 3-4. Other values keep the previous choice.
     /// </summary>
-    public void Rotation(int whichOne, int temp)
+    public void Rotation(int whichOne, int pair)
     {
         // Other camera actions stay blocked for half a second while the turn settles.
         gameController.rotationIsOff = true;
 
-        if (temp == 0)
+        if (pair == 0)
         {
             Targ1 = target1;
             Targ2 = target2;
         }
-        else if (temp == 1)
+        else if (pair == 1)
         {
             Targ1 = target3;
             Targ2 = target4;

@@ -4,8 +4,8 @@ public class DocumentsButton : MonoBehaviour
 {
     void Start()
     {
-        // temp lets the very first car's documents be opened before any cooldown has run.
-        temp = gameController.firstCar;
+        // firstCar lets the very first car's documents be opened before any cooldown has run.
+        firstCar = gameController.firstCar;
         gameController.rotationIsOff = false;
     }
     void Execution()
@@ -28,15 +28,15 @@ public class DocumentsButton : MonoBehaviour
 	{
 		// After use the button waits maxTime seconds (10 by default) before it can be clicked
 		// again.
-		if (isCoolDown || temp)
+		if (isCoolDown || firstCar)
 		{
 			// Blocked while the camera turns, while paused, and while either verdict button is
 			// locked.
 			if (!gameController.rotationIsOff && !PauseMenu.gameIsPaused && AcceptButton.RejectIsOn && RejectButton.AcceptIsOn)
 			{
-				if (temp)
+				if (firstCar)
 				{
-					temp = false;
+					firstCar = false;
 				}
 				isCoolDown = false;
 				timeLeft = maxTime;
@@ -46,7 +46,7 @@ public class DocumentsButton : MonoBehaviour
 	}
 	void Update()
     {
-		Debug.Log(isCoolDown.ToString() + " isCoolDown " + temp.ToString() + " temp " + (!gameController.rotationIsOff).ToString() + " !gameController.rotationIsOff ");
+		Debug.Log(isCoolDown.ToString() + " isCoolDown " + firstCar.ToString() + " firstCar " + (!gameController.rotationIsOff).ToString() + " !gameController.rotationIsOff ");
 		Debug.Log(AcceptButton.RejectIsOn.ToString() + " AcceptButton.RejectIsOn " + RejectButton.AcceptIsOn.ToString() + " RejectButton.AcceptIsOn ");
 		if (timeLeft > 0) //as long as time left on 'cooldown' is not 0
 		{
@@ -69,5 +69,5 @@ public class DocumentsButton : MonoBehaviour
 	[SerializeField] float maxTime = 10f;
 	float timeLeft;
 	bool isCoolDown;
-	bool temp = gameController.firstCar;
+	bool firstCar = gameController.firstCar;
 }

@@ -50,8 +50,8 @@ public class RejectButton : MonoBehaviour
         AcceptIsOn = true;
         darVienasKintamasisReikalingasTikDelToKadObdetixPridirboBugu = false;
     }
-    public void RButton(bool temp)
+    public void RButton(bool available)
     {
-        isAvailable = temp;
+        isAvailable = available;
     }
 }

@@ -27,13 +27,13 @@ public class XrayButton : MonoBehaviour
     /// <summary>
     /// Бул для проверки первой машины
     /// </summary>
-    private bool temp = gameController.firstCar;
+    private bool firstCar = gameController.firstCar;
 
     private void Start()
     {
         // The field initializer runs when the component is created, so reading the static flag
         // again here uses its value at scene start.
-        temp = gameController.firstCar;
+        firstCar = gameController.firstCar;
     }
 
     /// <summary>
@@ -51,15 +51,15 @@ public class XrayButton : MonoBehaviour
     /// </summary>
     private void OnMouseDown()
     {
-        if (isCoolDown || temp)
+        if (isCoolDown || firstCar)
         {
             if (!gameController.rotationIsOff && !PauseMenu.gameIsPaused)
             {
                 if (AcceptButton.RejectIsOn && RejectButton.AcceptIsOn)
                 {
-                    if (temp)
+                    if (firstCar)
                     {
-                        temp = false;
+                        firstCar = false;
                     }
                     isCoolDown = false;
                     timeLeft = maxTime;

@@ -22,12 +22,12 @@ public class svarstykles : MonoBehaviour
             {
                 // The scale shows the real mass, which includes contraband weight, unlike the
                 // declared mass on the documents.
-                AnnounceAnimation temp = GameObject.Find("Buildings").GetComponent<gameController>().currentCar.GetComponent<AnnounceAnimation>();
+                AnnounceAnimation car = GameObject.Find("Buildings").GetComponent<gameController>().currentCar.GetComponent<AnnounceAnimation>();
                 
                 GameObject.Find("svarstykles").transform.Find("text").gameObject.GetComponent<TextMesh>().text = "----";
                 // Weighing takes delay seconds; further clicks are ignored until the reading
                 // appears.
-                StartCoroutine("ShowMass", temp.RealMass());
+                StartCoroutine("ShowMass", car.RealMass());
                 sveria = true;
             }
         }
