@@ -152,9 +152,9 @@ public class gameController : MonoBehaviour
         var tempScale = GameObject.Find("scoreboard").gameObject.transform.localScale;
         // Width is 0.9 at the goal, e.g. score 10 with goal 20 gives 0.45; negative scores give
         // negative width.
-        float newY = (0.9f) * (score/AnnounceAnimation.scoreGoal);
+        float newX = (0.9f) * (score/AnnounceAnimation.scoreGoal);
 
-        GameObject.Find("scoreboard").gameObject.transform.localScale = new Vector3(newY, tempScale.y, tempScale.z);
+        GameObject.Find("scoreboard").gameObject.transform.localScale = new Vector3(newX, tempScale.y, tempScale.z);
 
     }
 }
