@@ -89,7 +89,7 @@ public class Xray : MonoBehaviour
         {
             // Each chosen index picks a child of "Cubes" by its order, so the car needs at least
             // five children there.
-            FindObjectOfType<gameController>().currentCar.transform.Find("Cubes").GetChild((int)indices[i]).gameObject.SetActive(true);
+            FindObjectOfType<gameController>().currentCar.transform.Find("Cubes").GetChild(indices[i]).gameObject.SetActive(true);
         }
     }
     /// <summary>
