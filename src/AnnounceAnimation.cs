@@ -65,7 +65,7 @@ public class AnnounceAnimation : MonoBehaviour
             if (contraband == 0 || level == 1) //tikrinama ar yra kontrabanda
             {
                 // Correct acceptance gives +2; accepting contraband costs one point per unit.
-                addScore = 2;
+                addScore = pasirinkusTeisingai;
             }
             else    //pasirinko patvirtinti kai kontrabanda yra
             {
@@ -102,7 +102,7 @@ public class AnnounceAnimation : MonoBehaviour
                 Debug.Log("enpraleido tvarkingos");
                 // Rejecting a clean car costs 2; correct rejections gain 1 for bad documents and
                 // the contraband count.
-                addScore = -2;
+                addScore = pasirinkusNeteisingai;
             }
             else
             {
