@@ -30,6 +30,6 @@ public class TmpExamplesTests
         Assert.Equal(12, texts.Length);
         Assert.All(texts, text => Assert.Equal(("@", 96f, new Color(1f, 1f, 0f)), (text.text, text.fontSize, text.color)));
         Assert.Equal(12, legacyTexts.Length);
-        Assert.All(legacyTexts, text => Assert.Equal(("@", 96f, new Color(1f, 1f, 0f), "font"), (text.text, (float)text.fontSize, text.color, text.GetComponent<Renderer>().sharedMaterial.name)));
+        Assert.All(legacyTexts, text => Assert.Equal(("@", 96, new Color(1f, 1f, 0f), "font"), (text.text, text.fontSize, text.color, text.GetComponent<Renderer>().sharedMaterial.name)));
     }
 }
